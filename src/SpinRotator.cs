@@ -1,0 +1,15 @@
+[System.Serializable]
+public class SpinRotator : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Vector3 mySpeed;
+
+    public SpinRotator () 
+    {
+        mySpeed = (new UnityEngine.Vector3 (0f, 0f, 0f));
+    }
+    public virtual void Update () 
+    {
+        // Rotates by mySpeed degrees every frame, so the spin rate depends on frame rate.
+        this.transform.Rotate(mySpeed);
+    }
+}
