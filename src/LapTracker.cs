@@ -12,7 +12,7 @@ public class LapTracker : MonoBehaviour
 
     private Transform players;
     private int[] currentWaypoints = new int[100];
-    private int[] laps = new int[10];
+    private int[] laps = new int[100];
   
 	 public virtual void Start()
 	 {
@@ -66,7 +66,6 @@ public class LapTracker : MonoBehaviour
 	public virtual void prepare() // нужно для функции getPos()
 	{ 
 		int i;
-		// Arrays hold 100 waypoint slots but only 10 lap slots, so more than 10 players overflow.
 		for ( i = 0; i < players.childCount; i++)
 		{
 			currentWaypoints[i]=0;
@@ -81,9 +80,9 @@ public class LapTracker : MonoBehaviour
 	 	int i;
 	 	for (i = 1; i < players.childCount; i++)
 	 	{
-	 		// Also advances each racer's waypoint as a side effect, since calcLapRemainingDist
-	 		// updates it.
-	 		if(laps[i] > laps[0] || (laps[i] == laps[0] && calcLapRemainingDist(i) < pl1))
+	 		// Moves each racer on first, then ranks it: more laps, or the same laps and less distance left.
+	 		float pl = calcLapRemainingDist(i);
+	 		if(laps[i] > laps[0] || (laps[i] == laps[0] && pl < pl1))
 	 		{
 	 			pos++; // опережаем!
 	 		}

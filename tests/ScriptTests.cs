@@ -46,8 +46,18 @@ public class ScriptTests
 	[Fact]
 	public void LapCounterCountsOnlyFullLaps()
 	{
-		Assert.Contains("LAP 2 / 4", Drive(Race(1), 0, 1, 2, 3, 0));
+		Assert.Contains("LAP 2 / 4", Drive(Race(11), 0, 1, 2, 3, 0));
 		Assert.Contains("LAP 1 / 4", Drive(Race(1), 0, 1, 3, 0, 0));
+	}
+
+	[Fact]
+	public void RacePositionFollowsRacersOnAnotherLap()
+	{
+		var tracker = Race(2);
+		Drive(tracker, 1, 0);
+		Assert.Contains("POS 2 / 2", Drive(tracker, 1, 1));
+		Assert.Contains("POS 1 / 2", Drive(tracker, 0, 1, 2, 3, 0));
+		Assert.Contains("POS 2 / 2", Drive(tracker, 1, 2, 3, 0, 1));
 	}
 
 	[Fact]
