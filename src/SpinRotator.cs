@@ -9,7 +9,7 @@ public class SpinRotator : UnityEngine.MonoBehaviour
     }
     public virtual void Update () 
     {
-        // Rotates by mySpeed degrees every frame, so the spin rate depends on frame rate.
-        this.transform.Rotate(mySpeed);
+        // Rotates by mySpeed degrees every second, whatever the frame rate.
+        this.transform.Rotate(mySpeed * UnityEngine.Time.deltaTime);
     }
 }
