@@ -69,15 +69,15 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void SpinnerTurnsByItsSpeedEachSecond()
+	public void SpinnerTurnsByItsSpeedEachUpdate()
 	{
 		var spinner = new GameObject("Spinner").AddComponent<SpinRotator>();
 		spinner.mySpeed = new Vector3(0, 10, 5);
-		Time.deltaTime = 0.5f;
+		Time.deltaTime = 1;
 		spinner.Update();
 		spinner.Update();
-		Assert.Equal(10, spinner.transform.eulerAngles.y);
-		Assert.Equal(5, spinner.transform.eulerAngles.z);
+		Assert.Equal(20, spinner.transform.eulerAngles.y);
+		Assert.Equal(10, spinner.transform.eulerAngles.z);
 	}
 
 	[Fact]
