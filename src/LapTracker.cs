@@ -58,8 +58,7 @@ public class LapTracker : MonoBehaviour
 		return dist;
 	}
 
-	public virtual float getDist(object n){
-		int index = Convert.ToInt32(n);
+	public virtual float getDist(int index){
 		return Vector3.Distance(waypoints.GetChild(currentWaypoints[index]).transform.position, players.GetChild(index).transform.position);
 	}
 	
