@@ -28,12 +28,11 @@ public class timerr : MonoBehaviour {
 		}
 	}
 	public virtual void OnGUI(){
-		bool yes = true;
 		GUIStyle myStyle = new GUIStyle();
 		myStyle.fontSize = 20;
 		myStyle.normal.textColor = Color.white;
 		GUI.Label (new Rect (320,10,100,100), "Время: " + myTimer, myStyle);
-		if (gameoveractive == yes)
+		if (gameoveractive)
 		{
 		GUI.Label (new Rect (Screen.width / 2 - 50,Screen.height / 2 - 50,100, 100), gameovertext, myStyle);
 		}
