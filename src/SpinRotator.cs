@@ -5,7 +5,7 @@ public class SpinRotator : UnityEngine.MonoBehaviour
 
     public SpinRotator () 
     {
-        mySpeed = (new UnityEngine.Vector3 (0f, 0f, 0f));
+        mySpeed = new UnityEngine.Vector3 (0f, 0f, 0f);
     }
     public virtual void Update () 
     {
